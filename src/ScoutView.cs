@@ -153,15 +153,6 @@ namespace NoduleScanner
 			if (scanner.sliceInterval < 0.0001 || e.ClipRectangle.Height < 2)
 				return;
 
-			// draw slice lines
-			DrawSlices(e);
-			// The nodule is drawn after the slices so its outline stays on top, but centre and
-			// scale are set here, so slices use the values from the previous paint.
-			DrawNodule(e);
-		}
-
-		private void DrawNodule(PaintEventArgs e)
-		{
 			float nove = nodule.diameter + 25.0f;
 			// The view spans the diameter plus 25 mm vertically. Example: a 10 mm nodule in 298 px
 			// gives about 0.117 mm per pixel.
@@ -169,6 +160,14 @@ namespace NoduleScanner
 			centerOfNodule = e.ClipRectangle.Location;
 			centerOfNodule.X += e.ClipRectangle.Width / 2;
 			centerOfNodule.Y += e.ClipRectangle.Height / 2;
+			// draw slice lines
+			DrawSlices(e);
+			// The nodule is drawn after the slices so its outline stays on top.
+			DrawNodule(e);
+		}
+
+		private void DrawNodule(PaintEventArgs e)
+		{
 			float pixelDiameter = nodule.diameter / mmPerPixel;
 			RectangleF r = new RectangleF(centerOfNodule.X - pixelDiameter * 0.5f, centerOfNodule.Y - pixelDiameter * 0.5f, pixelDiameter, pixelDiameter);
 			e.Graphics.DrawEllipse(Pens.Black, r);
