@@ -19,6 +19,9 @@ namespace NoduleScanner
 			{
 				components.Dispose();
 			}
+			if (disposing)
+				foreach (Brush brush in this.fillBrushes)
+					brush.Dispose();
 			base.Dispose(disposing);
 		}
 
@@ -150,16 +153,17 @@ namespace NoduleScanner
 			base.OnPaint(e);
 			// Skips drawing when the scanner is unset, which also avoids a zero interval in the
 			// slice layout.
-			if (scanner.sliceInterval < 0.0001 || e.ClipRectangle.Height < 2)
+			if (scanner.sliceInterval < 0.0001 || this.ClientRectangle.Height < 2)
 				return;
 
 			float nove = nodule.diameter + 25.0f;
 			// The view spans the diameter plus 25 mm vertically. Example: a 10 mm nodule in 298 px
-			// gives about 0.117 mm per pixel.
-			this.mmPerPixel = nove / e.ClipRectangle.Height;
-			centerOfNodule = e.ClipRectangle.Location;
-			centerOfNodule.X += e.ClipRectangle.Width / 2;
-			centerOfNodule.Y += e.ClipRectangle.Height / 2;
+			// gives about 0.117 mm per pixel. Taken from the whole control, not the clip, so a
+			// partial repaint keeps the scale and centre.
+			this.mmPerPixel = nove / this.ClientRectangle.Height;
+			centerOfNodule = this.ClientRectangle.Location;
+			centerOfNodule.X += this.ClientRectangle.Width / 2;
+			centerOfNodule.Y += this.ClientRectangle.Height / 2;
 			// draw slice lines
 			DrawSlices(e);
 			// The nodule is drawn after the slices so its outline stays on top.
@@ -212,7 +216,7 @@ namespace NoduleScanner
 			float mmFromCenter = this.sliceLocations[sliceIndex];
 			float posFromCenterinPixel = this.centerOfNodule.Y - mmFromCenter / this.mmPerPixel;
 			float sliceThicknessInPixel = this.scanner.sliceThickness / mmPerPixel;
-			RectangleF rect = new RectangleF(e.ClipRectangle.Left, posFromCenterinPixel - sliceThicknessInPixel * 0.5f, e.ClipRectangle.Width, sliceThicknessInPixel);
+			RectangleF rect = new RectangleF(this.ClientRectangle.Left, posFromCenterinPixel - sliceThicknessInPixel * 0.5f, this.ClientRectangle.Width, sliceThicknessInPixel);
 			if (sliceIndex == hoverSlice)
 			{
 				e.Graphics.DrawRectangle(Pens.Gray, rect.Left, rect.Top, rect.Width, rect.Height);
@@ -266,13 +270,13 @@ namespace NoduleScanner
 
 		private void ChangeSliceByMouse()
 		{
-			if (this.currentSlice != this.hoverSlice)
+			// No slice under the pointer (hover index -1): the current slice stays.
+			if (this.hoverSlice >= 0 && this.currentSlice != this.hoverSlice)
 			{
-				// The hover index may be -1 here. This path sets the field directly, without the
-				// clamping done by CurrentSlice, and does not call Invalidate.
 				this.currentSlice = this.hoverSlice;
 				if (this.sliceChanged != null)
 					this.sliceChanged(this, null);
+				this.Invalidate();
 			}
 		}
 	}

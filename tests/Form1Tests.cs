@@ -130,6 +130,29 @@ namespace NoduleScanner.Tests
 			Assert.Equal(5f, scout.CurrentSliceLocation);
 			// the slice 2.5 to 7.5 mm holds about half the nodule on the centre line
 			Assert.InRange(AxialCentre, 1024 - 400 - 10, 1024 - 400 + 10);
+			// dragged out of the view, far from every slice, and released there: the slice stays
+			Mouse(scout, "OnMouseMove", 10, -300);
+			Mouse(scout, "OnMouseUp", 10, -300);
+			Assert.Equal(5f, scout.CurrentSliceLocation);
+		}
+
+		[Fact]
+		public void APartialRepaint_DrawsAndMapsTheMouseWithTheWholeView()
+		{
+			Paint(scout).Dispose();
+			// a window moved off part of the view repaints that part alone
+			using (Bitmap bitmap = new Bitmap(scout.Width, scout.Height))
+			{
+				using (Graphics graphics = Graphics.FromImage(bitmap))
+					typeof(Control).GetMethod("OnPaint", BindingFlags.Instance | BindingFlags.NonPublic)
+						.Invoke(scout, new object[] { new PaintEventArgs(graphics, new Rectangle(50, 100, 50, 100)) });
+				// the middle slice's outline runs across the whole view, not along the part's edge
+				Assert.Equal(Color.Yellow.ToArgb(), bitmap.GetPixel(50, scout.Height / 2).ToArgb());
+			}
+			int y = scout.Height / 2 - (int)(5 / (35f / scout.Height));		// 5 mm above the centre
+			Mouse(scout, "OnMouseMove", 10, y);
+			Mouse(scout, "OnMouseUp", 10, y);
+			Assert.Equal(5f, scout.CurrentSliceLocation);
 		}
 
 		[Fact]
