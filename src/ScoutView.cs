@@ -156,11 +156,11 @@ namespace NoduleScanner
 			if (scanner.sliceInterval < 0.0001 || this.ClientRectangle.Height < 2)
 				return;
 
-			float nove = nodule.diameter + 25.0f;
+			float span = nodule.diameter + 25.0f;
 			// The view spans the diameter plus 25 mm vertically. Example: a 10 mm nodule in 298 px
 			// gives about 0.117 mm per pixel. Taken from the whole control, not the clip, so a
 			// partial repaint keeps the scale and centre.
-			this.mmPerPixel = nove / this.ClientRectangle.Height;
+			this.mmPerPixel = span / this.ClientRectangle.Height;
 			centerOfNodule = this.ClientRectangle.Location;
 			centerOfNodule.X += this.ClientRectangle.Width / 2;
 			centerOfNodule.Y += this.ClientRectangle.Height / 2;
