@@ -10,7 +10,7 @@ namespace NoduleScanner
 	/// </summary>
 	public class ScoutView : UserControl
 	{
-		#region Builder generated code
+		#region Component Designer generated code
 		private System.ComponentModel.IContainer components = null;
 
 		protected override void Dispose(bool disposing)
@@ -33,12 +33,14 @@ namespace NoduleScanner
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.BackColor = System.Drawing.Color.White; this.ForeColor = System.Drawing.SystemColors.ControlText; this.Name = "ScoutView";
+			this.BackColor = System.Drawing.Color.White;
+			this.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.Name = "ScoutView";
 			this.Size = new System.Drawing.Size(296, 298);
 			this.ResumeLayout(false);
 		}
 
-		#endregion		// end of builder generated code
+		#endregion		// Component Designer generated code
 
 		private float mmPerPixel = 1.0f;
 		Point centerOfNodule = new Point();
