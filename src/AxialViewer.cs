@@ -88,15 +88,13 @@ namespace NoduleScanner
 		{
 			// Integer division snaps the point to a whole image pixel at the current zoom. xBase
 			// and yBase come from the last render.
-			PointF pt = new PointF(xBase + screenPoint.X / magnifyRatio, yBase + screenPoint.Y / magnifyRatio);
-			return pt;
+			return new PointF(xBase + screenPoint.X / magnifyRatio, yBase + screenPoint.Y / magnifyRatio);
 		}
 
 		private Point ImageToScreen(PointF imagePos)
 		{
 			// Adding 0.5 before the cast rounds to the nearest screen pixel for positive values.
-			Point pt = new Point((int)((imagePos.X - xBase) * magnifyRatio + 0.5f), (int)((imagePos.Y - yBase) * magnifyRatio + 0.5f));
-			return pt;
+			return new Point((int)((imagePos.X - xBase) * magnifyRatio + 0.5f), (int)((imagePos.Y - yBase) * magnifyRatio + 0.5f));
 		}
 
 		private void RenderImageToBitmap()
@@ -149,7 +147,6 @@ namespace NoduleScanner
 					for (int i = 0; i < bitmap.Width; i++)
 					{
 						int x0 = xBase + i / magnifyRatio;
-						int xTail = i % magnifyRatio;
 						ushort pixel = pixels[y0 * resolution + x0];
 						byte b = this.DoWindowLevel(pixel, baselineHU, windowWidthHU);
 						rgbValues[lineStart] = b;
@@ -218,8 +215,7 @@ namespace NoduleScanner
 			int other11 = magnifyRatio - yTail;
 			// The weights sum to magnifyRatio squared, so dividing by it gives the weighted mean.
 			// Example at 2x with both tails 1: (p00 + p01 + p10 + p11) / 4.
-			ushort pt = (ushort)(((p00 * other00 + p01 * xTail) * other11 + (p10 * other00 + p11 * xTail) * yTail) / (this.magnifyRatio * this.magnifyRatio));
-			return pt;
+			return (ushort)(((p00 * other00 + p01 * xTail) * other11 + (p10 * other00 + p11 * xTail) * yTail) / (this.magnifyRatio * this.magnifyRatio));
 		}
 
 		private byte DoWindowLevel(ushort pixel, int baselineHU, int windowWidthHU)
@@ -227,7 +223,7 @@ namespace NoduleScanner
 			// Scales the distance above the baseline to 0..255 across one window width. Example:
 			// WW 1200, pixel 1124 above the baseline gives 1124*256/1200 = 239. Width must not be
 			// 0; the mouse handler keeps it at 2 or more.
-			int s8 = (((int)pixel - baselineHU) << 8) / windowWidthHU;		// short for window level result
+			int s8 = ((pixel - baselineHU) << 8) / windowWidthHU;		// short for window level result
 			if (s8 < 0)
 				s8 = 0;
 			else if (s8 > 255)
@@ -298,8 +294,7 @@ namespace NoduleScanner
 				// pixel line give 68.36 mm.
 				pixels *= this.scoutView.Scanner.fieldOfView/512;
 				string s = string.Format("{0:0.00} mm", pixels);
-				Point location = new Point(p1.X+20, p1.Y+20);
-				e.Graphics.DrawString(s, this.Font, Brushes.Blue, location.X, location.Y);
+				e.Graphics.DrawString(s, this.Font, Brushes.Blue, p1.X+20, p1.Y+20);
 			}
 		}
 
