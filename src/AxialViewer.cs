@@ -49,7 +49,7 @@ namespace NoduleScanner
 		/// <summary>
 		/// Set on each render from magnifyRatio; screen and image conversions depend on it.
 		/// </summary>
-		private int xBase = 0;		// top-left pixel displayed on the viewer window; range fron 0 to 512-height
+		private int xBase = 0;		// top-left pixel displayed on the viewer window; range from 0 to 512-height
 		private int yBase = 0;		// at zoom = 1, it is 512-height
 		private List<PointF> distance = new List<PointF>();
 		private MouseMode mouseMode = MouseMode.Slice;
@@ -211,11 +211,11 @@ namespace NoduleScanner
 			ushort p10 = pixels[spot + resolution];
 			ushort p11 = pixels[spot + resolution + 1];
 
-			int other00 = magnifyRatio - xTail;
-			int other11 = magnifyRatio - yTail;
+			int leftWeight = magnifyRatio - xTail;
+			int topWeight = magnifyRatio - yTail;
 			// The weights sum to magnifyRatio squared, so dividing by it gives the weighted mean.
 			// Example at 2x with both tails 1: (p00 + p01 + p10 + p11) / 4.
-			return (ushort)(((p00 * other00 + p01 * xTail) * other11 + (p10 * other00 + p11 * xTail) * yTail) / (this.magnifyRatio * this.magnifyRatio));
+			return (ushort)(((p00 * leftWeight + p01 * xTail) * topWeight + (p10 * leftWeight + p11 * xTail) * yTail) / (this.magnifyRatio * this.magnifyRatio));
 		}
 
 		private byte DoWindowLevel(ushort pixel, int baselineHU, int windowWidthHU)
@@ -223,13 +223,13 @@ namespace NoduleScanner
 			// Scales the distance above the baseline to 0..255 across one window width. Example:
 			// WW 1200, pixel 1124 above the baseline gives 1124*256/1200 = 239. Width must not be
 			// 0; the mouse handler keeps it at 2 or more.
-			int s8 = ((pixel - baselineHU) << 8) / windowWidthHU;		// short for window level result
-			if (s8 < 0)
-				s8 = 0;
-			else if (s8 > 255)
-				s8 = 255;
+			int gray = ((pixel - baselineHU) << 8) / windowWidthHU;
+			if (gray < 0)
+				gray = 0;
+			else if (gray > 255)
+				gray = 255;
 
-			return (byte)s8;
+			return (byte)gray;
 		}
 
 		/// <summary>
@@ -289,11 +289,11 @@ namespace NoduleScanner
 
 				float dx = this.distance[0].X - this.distance[1].X;
 				float dy = this.distance[0].Y - this.distance[1].Y;
-				float pixels = (float)Math.Sqrt(dx * dx + dy * dy);
+				float length = (float)Math.Sqrt(dx * dx + dy * dy);
 				// One image pixel equals fieldOfView/512 mm. Example: a 350 mm field and a 100
 				// pixel line give 68.36 mm.
-				pixels *= this.scoutView.Scanner.fieldOfView/512;
-				string s = string.Format("{0:0.00} mm", pixels);
+				length *= this.scoutView.Scanner.fieldOfView/resolution;
+				string s = string.Format("{0:0.00} mm", length);
 				e.Graphics.DrawString(s, this.Font, Brushes.Blue, p1.X+20, p1.Y+20);
 			}
 		}
